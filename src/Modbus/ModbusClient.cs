@@ -181,7 +181,7 @@ namespace Modbus
                 aModbusTransaction.txBuf_[localTxPointer++] = (byte)(aFileRec.getRegCount() >> 8);
                 aModbusTransaction.txBuf_[localTxPointer++] = (byte)(aFileRec.getRegCount());
             }
-            aModbusTransaction.txBuf_[2] = (byte)(localTxPointer - 2 - i);
+            aModbusTransaction.txBuf_[2] = (byte)(localTxPointer - 3);
 
             Crc16 Crc = new Crc16(aModbusTransaction.txBuf_, localTxPointer);
             aModbusTransaction.txBuf_[localTxPointer++] = (byte)(Crc >> 8);
@@ -230,7 +230,7 @@ namespace Modbus
                     aModbusTransaction.txBuf_[localTxPointer++] = (byte)(regVal);
                 }
             }
-            aModbusTransaction.txBuf_[2] = (byte)(localTxPointer - 2 - i);
+            aModbusTransaction.txBuf_[2] = (byte)(localTxPointer - 3);
 
             Crc16 Crc = new Crc16(aModbusTransaction.txBuf_, localTxPointer);
             aModbusTransaction.txBuf_[localTxPointer++] = (byte)(Crc >> 8);
@@ -347,9 +347,9 @@ namespace Modbus
                 UInt32 i = 3;
                 UInt32 j = 4;
                 UInt32 dataCount = aTransaction.rxBuf_[i];
-                UInt32 wordCount = (dataCount - 1) / 2;
                 while (i + 2 < aTransaction.rxCount_)
                 {
+                    UInt32 wordCount = (dataCount - 1) / 2;
                     if ((long)i + 2 + (long)wordCount * 2 > aTransaction.rxCount_ || (long)j + 4 > aTransaction.txCount_)
                         break;
 
@@ -377,12 +377,11 @@ namespace Modbus
                 ModbusFileRecordList aResList = new ModbusFileRecordList();
                 UInt16 fileID;
                 UInt16 regStart;
-                UInt32 i = 2;
+                UInt32 i = 3;
 
                 while (i + 2 < aTransaction.rxCount_)
                 {
                     var refType = aTransaction.rxBuf_[i++];
-                    i++;
                     fileID = aTransaction.rxBuf_[i++]; fileID = (UInt16)((fileID << 8) + aTransaction.rxBuf_[i++]);
                     regStart = aTransaction.rxBuf_[i++]; regStart = (UInt16)((regStart << 8) + aTransaction.rxBuf_[i++]);
                     UInt16 nRegCount = aTransaction.rxBuf_[i++]; nRegCount = (UInt16)((nRegCount << 8) + aTransaction.rxBuf_[i++]);

@@ -737,7 +737,7 @@ namespace Profiler.Controls
                     if (Double.IsNaN(minT[i].value) || valueT < minT[i].value) {
                         minT[i] = new LocalDataPoint(aTimeIndex, valueT);
                     }
-                    else if (Double.IsNaN(maxT[i].value) || valueT > maxT[i].value) {
+                    if (Double.IsNaN(maxT[i].value) || valueT > maxT[i].value) {
                         maxT[i] = new LocalDataPoint(aTimeIndex, valueT);
                     }
 
