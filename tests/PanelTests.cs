@@ -110,6 +110,13 @@ namespace Tests
             Ui.raise(label, "OnMouseLeave", EventArgs.Empty);
             Assert.Equal(Color.Black, minCallout.LineColor);
 
+            Annotation lastMaxCallout = chart_.chart1.Annotations[15];
+            Label lastLabel = Ui.find<Label>(minMax_, "label108");
+            Ui.raise(lastLabel, "OnMouseEnter", EventArgs.Empty);
+            Assert.Equal(Color.Red, lastMaxCallout.LineColor);
+            Ui.raise(lastLabel, "OnMouseLeave", EventArgs.Empty);
+            Assert.Equal(Color.Black, lastMaxCallout.LineColor);
+
             Ui.find<CheckBox>(minMax_, "checkBox1").Checked = false;
             Assert.False(minCallout.Visible);
         }

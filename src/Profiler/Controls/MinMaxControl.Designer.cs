@@ -269,6 +269,8 @@ namespace Profiler.Controls
             this.label308.TabIndex = 62;
             this.label308.Text = "0,0";
             this.label308.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label308.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label308.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label307
             // 
@@ -278,6 +280,8 @@ namespace Profiler.Controls
             this.label307.TabIndex = 61;
             this.label307.Text = "0,0";
             this.label307.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label307.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label307.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label306
             // 
@@ -287,6 +291,8 @@ namespace Profiler.Controls
             this.label306.TabIndex = 60;
             this.label306.Text = "0,0";
             this.label306.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label306.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label306.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label305
             // 
@@ -296,6 +302,8 @@ namespace Profiler.Controls
             this.label305.TabIndex = 59;
             this.label305.Text = "0,0";
             this.label305.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label305.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label305.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label205
             // 
@@ -305,6 +313,8 @@ namespace Profiler.Controls
             this.label205.TabIndex = 55;
             this.label205.Text = "0,0";
             this.label205.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label205.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label205.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label206
             // 
@@ -314,6 +324,8 @@ namespace Profiler.Controls
             this.label206.TabIndex = 56;
             this.label206.Text = "0,0";
             this.label206.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label206.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label206.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label208
             // 
@@ -323,6 +335,8 @@ namespace Profiler.Controls
             this.label208.TabIndex = 58;
             this.label208.Text = "0,0";
             this.label208.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label208.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label208.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label207
             // 
@@ -332,6 +346,8 @@ namespace Profiler.Controls
             this.label207.TabIndex = 57;
             this.label207.Text = "0,0";
             this.label207.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label207.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label207.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // Label015
             // 
@@ -351,6 +367,8 @@ namespace Profiler.Controls
             this.label108.TabIndex = 54;
             this.label108.Text = "0,0";
             this.label108.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label108.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label108.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // Label016
             // 
@@ -369,6 +387,8 @@ namespace Profiler.Controls
             this.label107.TabIndex = 53;
             this.label107.Text = "0,0";
             this.label107.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label107.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label107.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // Label017
             // 
@@ -387,6 +407,8 @@ namespace Profiler.Controls
             this.label106.TabIndex = 52;
             this.label106.Text = "0,0";
             this.label106.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label106.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label106.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // Label018
             // 
@@ -405,6 +427,8 @@ namespace Profiler.Controls
             this.label105.TabIndex = 51;
             this.label105.Text = "0,0";
             this.label105.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label105.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label105.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label005
             // 
@@ -414,6 +438,8 @@ namespace Profiler.Controls
             this.label005.TabIndex = 47;
             this.label005.Text = "0,0";
             this.label005.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label005.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label005.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label006
             // 
@@ -423,6 +449,8 @@ namespace Profiler.Controls
             this.label006.TabIndex = 48;
             this.label006.Text = "0,0";
             this.label006.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label006.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label006.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label008
             // 
@@ -432,6 +460,8 @@ namespace Profiler.Controls
             this.label008.TabIndex = 50;
             this.label008.Text = "0,0";
             this.label008.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label008.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label008.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // label007
             // 
@@ -441,6 +471,8 @@ namespace Profiler.Controls
             this.label007.TabIndex = 49;
             this.label007.Text = "0,0";
             this.label007.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.label007.MouseEnter += new System.EventHandler(this.labelxxx_MouseEnter);
+            this.label007.MouseLeave += new System.EventHandler(this.labelxxx_MouseLeave);
             // 
             // checkBox1
             // 
