@@ -29,7 +29,6 @@ namespace Tests
         public void Dispose()
         {
             connection_.close();
-            connection_.exit();
             connection_.Dispose();
             owner_.Dispose();
         }

@@ -71,7 +71,6 @@ namespace Profiler
         {
             timer1.Stop();
             connection_.close();
-            connection_.exit();
             connection_.Dispose();
         }
 
