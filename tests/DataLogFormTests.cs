@@ -63,6 +63,8 @@ namespace Tests
             Ui.raise(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, header.Right - 10, 10, 0));
             Assert.Equal("closing 0;close 0;", events);
             Assert.Equal(0, tabs.TabCount);
+            Ui.raise(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, header.Right - 10, 10, 0));
+            Assert.Equal("closing 0;close 0;", events);
         }
 
         [Fact]

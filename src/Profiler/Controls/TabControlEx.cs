@@ -110,11 +110,20 @@ namespace Profiler.Controls
                 {
                     e.Graphics.DrawString( strHeader, this.Font, brForeground, rectHeader, sf );
                 }
+                sf.Dispose();
             }
         }
 
         protected override void OnMouseDown( MouseEventArgs e )
         {
+            base.OnMouseDown( e );
+
+            // Without a tab page there is no close button
+            if( SelectedIndex < 0 )
+            {
+                return;
+            }
+
             // Reference to the tab page header
             RectangleF rectHeader = GetTabRect( SelectedIndex );
 
@@ -123,9 +132,9 @@ namespace Profiler.Controls
 
             // Check if X (close) button was clicked
             Point pt = new Point( e.X, e.Y );
-            // Only the selected tab's button is tested, so clicking the close button on an
-            // inactive tab does nothing here. OnClosing always fires before OnClose, and both
-            // carry the same SelectedIndex.
+            // Only the selected tab's button is tested. The base call has already selected the
+            // tab under the mouse, so the close button of an inactive tab closes it too.
+            // OnClosing always fires before OnClose, and both carry the same SelectedIndex.
             if( true == rectHeader.Contains( pt ) )
             {
                 if( OnClosing != null )
@@ -142,6 +151,8 @@ namespace Profiler.Controls
 
         protected override void OnMouseMove( MouseEventArgs e )
         {
+            base.OnMouseMove( e );
+
             // The designer surface gets no hover painting.
             if( !DesignMode )
             {
@@ -180,6 +191,7 @@ namespace Profiler.Controls
                         }
                     }
                 }
+                g.Dispose();
             }
         }
     }
