@@ -122,6 +122,22 @@ namespace Tests
         }
 
         [Fact]
+        public void minMaxCheckBoxBeforeAChartAndOnAChartWithFewerSeries()
+        {
+            MinMaxControl minMax = new MinMaxControl();
+            CheckBox box = Ui.find<CheckBox>(minMax, "checkBox1");
+            box.Checked = true;
+            box.Checked = false;
+
+            box.Checked = true;
+            feed(150, 160);
+            chart_.chart1.Series.RemoveAt(7);
+            minMax.assignChart(chart_);
+            Assert.True(chart_.chart1.Annotations[0].Visible);
+            Assert.False(chart_.chart1.Annotations[7].Visible);
+        }
+
+        [Fact]
         public void timeAboveTemperatureCountsFromTheTypedBase()
         {
             feed(290, 300, 310);

@@ -143,9 +143,9 @@ namespace Profiler.Controls
             private void updateSubgroup(Series[] aSeries, ref CalloutAnnotation[] aAnnotation, LocalDataPoint[] aDataPoint)
             {
                 for (int i = 0; i < aAnnotation.Count(); ++i) {
-                    // A callout is shown only for an enabled series that has a known extreme. A
-                    // NaN value means no point to anchor to.
-                    bool shouldBeVisible = aSeries[i].Enabled && !Double.IsNaN(aDataPoint[i].value);
+                    // A callout is shown only for an existing, enabled series that has a known
+                    // extreme. A NaN value means no point to anchor to.
+                    bool shouldBeVisible = i < aSeries.Count() && aSeries[i].Enabled && !Double.IsNaN(aDataPoint[i].value);
                     aAnnotation[i].Visible = shouldBeVisible;
                     if (shouldBeVisible) {
                         // The stored index must be valid for aSeries[i].Points. The limits are
@@ -801,6 +801,11 @@ namespace Profiler.Controls
         /// </summary>
         private void hideAnnotation()
         {
+            // The callouts are created only when a chart is assigned.
+            if (chartControl_ == null) {
+                return;
+            }
+
             annotationGroup.hide();
         } // hideAnnotation
 

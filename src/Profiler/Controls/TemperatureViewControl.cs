@@ -174,9 +174,10 @@ namespace Profiler.Controls
 
         private void clearData()
         {
-            for (int i = 0; i < data_.Count(); i++)
+            for (int i = 0; i < tempData.Count(); i++)
             {
-                data_[i] = Double.NaN;
+                tempData[i] = Double.NaN;
+                dtData[i] = Double.NaN;
             }
         }
 
