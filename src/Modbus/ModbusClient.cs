@@ -119,7 +119,7 @@ namespace Modbus
         {
             validateConnection();
 
-            if (aRegCount*2+9 > 256L)
+            if (aRegCount*2+9 > ModbusTransaction.TX_BUFFER_SIZE)
                 throw new Exception("Incorrect transaction");
 
             byte localTxPointer = 0;
@@ -157,7 +157,7 @@ namespace Modbus
         {
             ModbusTransaction aModbusTransaction = new ModbusTransaction();
 
-            if (aFileRecList.Count() * 7 + 5 > 256L)
+            if (aFileRecList.Count() * 7 + 5 > ModbusTransaction.TX_BUFFER_SIZE)
                 throw new Exception("Incorrect File Record List");
 
             byte localTxPointer = 0;
@@ -168,11 +168,8 @@ namespace Modbus
 
             //set Byte Count for requests
             localTxPointer++;
-            byte i = 0;
             foreach (ModbusFileRecord aFileRec in aFileRecList)
             {
-                i++;
-
                 aModbusTransaction.txBuf_[localTxPointer++] = 0x06;//Ref Type, ist stets 0x06
                 aModbusTransaction.txBuf_[localTxPointer++] = (byte)(aFileRec.fileID >> 8);
                 aModbusTransaction.txBuf_[localTxPointer++] = (byte)(aFileRec.fileID);
@@ -208,14 +205,12 @@ namespace Modbus
 
             //set Byte Count for requests
             localTxPointer++;
-            byte i = 0;
 
             foreach (ModbusFileRecord aFileRec in aFileRecList)
             {
-                if (localTxPointer + 7 + 2 * aFileRec.regValues.Length > 254L)
+                if (localTxPointer + 7 + 2 * aFileRec.regValues.Length > 254)
                     throw new Exception("Incorrect File Record List");
 
-                i++;
                 aModbusTransaction.txBuf_[localTxPointer++] = 0x06;//Ref Type, is always == 6
                 aModbusTransaction.txBuf_[localTxPointer++] = (byte)(aFileRec.fileID >> 8);
                 aModbusTransaction.txBuf_[localTxPointer++] = (byte)(aFileRec.fileID);
@@ -256,7 +251,7 @@ namespace Modbus
             aModbusTransaction.txBuf_[localTxPointer++] = serverAddress_;
             aModbusTransaction.txBuf_[localTxPointer++] = (int)ModbusFunctions.READ_DEVICE_IDENTIFICATION;
 
-            aModbusTransaction.txBuf_[localTxPointer++] = 0x0E;// MEI type
+            aModbusTransaction.txBuf_[localTxPointer++] = (byte)Mei.TYPE;
             aModbusTransaction.txBuf_[localTxPointer++] = (byte)aDeviceId;
             aModbusTransaction.txBuf_[localTxPointer++] = (byte)aObjectId;
 
@@ -357,7 +352,7 @@ namespace Modbus
                     regStart = aTransaction.txBuf_[j++]; regStart = (UInt16)((regStart << 8) + aTransaction.txBuf_[j++]);
 
                     UInt16[] aRegArray;
-                    byteTab2WordTab(out aRegArray, aTransaction.rxBuf_, wordCount, (UInt32)(i + 2));
+                    byteTab2WordTab(out aRegArray, aTransaction.rxBuf_, wordCount, i + 2);
                     aResList.Add(new ModbusFileRecord(fileID, regStart, aRegArray, (ushort)wordCount));
 
                     j += 3;
@@ -390,8 +385,8 @@ namespace Modbus
                     {
 
                         UInt16[] aRegArray;
-                        byteTab2WordTab(out aRegArray, aTransaction.rxBuf_, nRegCount, (UInt32)(i));
-                        aResList.Add(new ModbusFileRecord(fileID, regStart, aRegArray, (ushort)nRegCount));
+                        byteTab2WordTab(out aRegArray, aTransaction.rxBuf_, nRegCount, i);
+                        aResList.Add(new ModbusFileRecord(fileID, regStart, aRegArray, nRegCount));
                     }
 
                     i += (UInt16)( nRegCount * 2);
