@@ -46,7 +46,7 @@ namespace Modbus
         {
             uint deviceNumber = 0;
             FTD2XX_NET.FTDI.FT_STATUS state = device_.GetNumberOfDevices(ref deviceNumber);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
             return deviceNumber;
         }
@@ -65,7 +65,7 @@ namespace Modbus
         {
             uint numBytesRead = 0;
             FTD2XX_NET.FTDI.FT_STATUS state = device_.Read(aBuffer, aBufferSize, ref numBytesRead);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
             return numBytesRead;
         }
@@ -74,10 +74,10 @@ namespace Modbus
         {
             uint numBytesWritten = 0;
             FTD2XX_NET.FTDI.FT_STATUS state = device_.Purge(3);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
             state = device_.Write(aBuffer, (int)aSize, ref numBytesWritten);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
             if (numBytesWritten != aSize)
                 throw new Exception("numBytesWritten != aSize");
@@ -92,28 +92,28 @@ namespace Modbus
         public void setTimeouts(UInt32 aReadTimeouts, UInt32 aWriteTimeouts)
         {
             FTD2XX_NET.FTDI.FT_STATUS state = device_.SetTimeouts(aReadTimeouts, aWriteTimeouts);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
         }
 
         public void setReadTimeout(UInt32 aReadTimeouts)
         {
             FTD2XX_NET.FTDI.FT_STATUS state = device_.SetTimeouts(aReadTimeouts, writeTimeOut_);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
         }
 
         public void setBaudRate(UInt32 aBoudRate)
         {
             FTD2XX_NET.FTDI.FT_STATUS state = device_.SetBaudRate(aBoudRate);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
         }
 
         public void setLatency(byte aLatency)
         {
             FTD2XX_NET.FTDI.FT_STATUS state = device_.SetLatency(aLatency);
-            if (state != 0)
+            if (state != FTD2XX_NET.FTDI.FT_STATUS.FT_OK)
                 throw new Exception(state.ToString());
         }
     }
